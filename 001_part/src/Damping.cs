@@ -4,6 +4,7 @@ using Object = System.Object;
 
 [System.Serializable]
 public partial class Damping : MonoBehaviour {
+    public float a;
     public Damping()
     {
         // Field a starts at 1 for every new instance.

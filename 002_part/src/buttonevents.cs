@@ -32,8 +32,9 @@ public class buttonevents : MonoBehaviour
     }
     public void replay2(){
         if(PlayerPrefs.GetInt("wasat") > 0){
-         
+            PlayerPrefs.SetInt("wasat",0);
         }
+        SceneManager.LoadScene("01");
     }
     public void skinchange(){
         // Integer Random.Range excludes the max, so skin is 0 to 3, one per skin object.
