@@ -37,6 +37,7 @@ public abstract class SceneTest
     protected static Vector3 At(string name) => GameObject.Find(name).transform.position;
     protected static string Label(string name) => GameObject.Find(name).GetComponent<Text>().text;
     protected static GameObject[] Clones(string name) => Engine.Objects.Where(g => g.name == name + "(Clone)").ToArray();
+    protected static int Effects() => Enumerable.Range(2, 4).Sum(n => Clones("earphoneeff" + n).Length);
     protected static GameObject[] Skins() => new[] { Cube.sk0, Cube.sk1, Cube.sk2, Cube.sk3 };
 
     protected static void Near(float x, float y, float z, Vector3 actual)
