@@ -65,6 +65,8 @@ public class JobTests : SceneTest
         Run("");
         Assert.Equal(0.02f, canvas.alpha, 4);
         Near(p.x, p.y, p.z, At("dl"));
+        Run("exit wall", "enter wall", "enter end");
+        Assert.Equal(52, At("bar2").x);
     }
 
     [Fact]
