@@ -7,13 +7,13 @@ public class crowns : MonoBehaviour
     bool eaten;
     bool add1;
     Vector3 tempgo;
-    Vector3 tempgo2;
+    Vector3 tar;
     public GameObject target2;
     Vector3 tar2;
     public GameObject target;
     public GameObject haloo;
 
-    int timeI;
+    int time1;
 
     // Start is called before the first frame update
     void Start()
@@ -21,7 +21,7 @@ public class crowns : MonoBehaviour
         dls = GameObject.Find("dl").GetComponent<dl>();
         cubeI = GameObject.Find("dl");
         tempgo = this.gameObject.transform.position;
-        tempgo2 = this.gameObject.transform.position;
+        tar = this.gameObject.transform.position;
         tar2 = target2.transform.position+new Vector3(0,0.2f,0);
 
     }
@@ -53,20 +53,20 @@ public class crowns : MonoBehaviour
             this.gameObject.transform.localScale = new Vector3(0,0,0);
         }
         if(eaten){
-            timeI ++;
+            time1 ++;
             // For the first 49 frames the aim point wanders randomly. After that it locks onto the
             // target.
-            if(timeI < 50){
-                tempgo2 += new Vector3(Random.Range(-0.5f,1f),Random.Range(-0.5f,0.5f),Random.Range(-0.5f,1f));
+            if(time1 < 50){
+                tar += new Vector3(Random.Range(-0.5f,1f),Random.Range(-0.5f,0.5f),Random.Range(-0.5f,1f));
             }else{
-                tempgo2 = target.transform.position;
+                tar = target.transform.position;
             }
             
             // Once the halo is within 0.5 of the target on both x and z, the crown sinks 0.05 per
             // frame and target2 moves to 0.2 above its start.
             if(Mathf.Abs(haloo.transform.position.x - target.transform.position.x) > 0.5f || Mathf.Abs(haloo.transform.position.z - target.transform.position.z) > 0.5f)
             {
-                this.gameObject.transform.position = Vector3.Lerp(this.gameObject.transform.position, tempgo2,0.05f);
+                this.gameObject.transform.position = Vector3.Lerp(this.gameObject.transform.position, tar,0.05f);
             }else{
                 this.gameObject.transform.position -= new Vector3(0,0.05f,0);
                 target2.transform.position = tar2;

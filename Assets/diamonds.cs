@@ -6,14 +6,14 @@ public class diamonds : MonoBehaviour
     dl dls;
     bool eaten;
     bool add1;
-    Vector3 tempgo;
+    Vector3 tar;
 
     // Start is called before the first frame update
     void Start()
     {
         dls = GameObject.Find("dl").GetComponent<dl>();
         cubeI = GameObject.Find("dl");
-        tempgo = this.gameObject.transform.position;
+        tar = this.gameObject.transform.position;
 
     }
 
@@ -47,8 +47,8 @@ public class diamonds : MonoBehaviour
             this.gameObject.GetComponent<Light>().enabled = true;
             // The wander point jumps randomly each frame, and the diamond lerps 2% toward it, so
             // it drifts off glowing.
-            tempgo += new Vector3(Random.Range(-2f,2f),Random.Range(-1f,2f),Random.Range(-2f,2f));
-            this.gameObject.transform.position = Vector3.Lerp(this.gameObject.transform.position, tempgo,0.02f);
+            tar += new Vector3(Random.Range(-2f,2f),Random.Range(-1f,2f),Random.Range(-2f,2f));
+            this.gameObject.transform.position = Vector3.Lerp(this.gameObject.transform.position, tar,0.02f);
 
         }
        

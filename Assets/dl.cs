@@ -275,9 +275,9 @@ public class dl : MonoBehaviour
 
 
 
-    private void OnCollisionEnter(Collision X)
+    private void OnCollisionEnter(Collision collision)
     {
-        if(alive && X.collider.tag == "wall"){
+        if(alive && collision.collider.tag == "wall"){
             alive = false;
             // Progress is (x+z)*100/(533+623), truncated. For example, x+z of 578 gives 50.
             wasat = (int)((this.gameObject.transform.position.x+this.gameObject.transform.position.z)*100/(Finall.x+Finall.z));
@@ -302,7 +302,7 @@ public class dl : MonoBehaviour
             this.gameObject.GetComponent<Rigidbody>().mass = 1000000f;
         }
 
-        if(alive && X.collider.tag == "end"){
+        if(alive && collision.collider.tag == "end"){
             alive = false;
             wasat = (int)((this.gameObject.transform.position.x+this.gameObject.transform.position.z)*100/(Finall.x+Finall.z));
             PlayerPrefs.SetInt("wasat",wasat);

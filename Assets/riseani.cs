@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class riseani : MonoBehaviour
 {
-    int timel;
+    int time1;
     Transform dl;
     bool started;
     public GameObject risen;//上升气泡
@@ -12,7 +12,7 @@ public class riseani : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-         timel = 0;
+         time1 = 0;
          dl = GameObject.Find("dl").GetComponent<Transform>();
         
     }
@@ -22,11 +22,11 @@ public class riseani : MonoBehaviour
     {
         if (started)
         {
-            // timel is not reset on exit, so the phase carries over when the trigger is entered
+            // time1 is not reset on exit, so the phase carries over when the trigger is entered
             // again.
-            timel++;
+            time1++;
             // A pair spawns at remainders 0 and 10, so twice per 21 steps, with gaps of 10 and 11.
-            if (timel % 21 == 0 || timel % 21 == 10)
+            if (time1 % 21 == 0 || time1 % 21 == 10)
             {
                 // The bubbles start 8 below dl, offset 3 to either side. Only the newest pair,
                 // held in temp1 and temp2, keeps rising.

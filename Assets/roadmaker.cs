@@ -13,20 +13,20 @@ public class roadmaker : MonoBehaviour
     /// before use.
     /// </summary>
     List<float> AAA = new List<float> { };//路径跨度数据
-    List<float> BBB = new List<float> { };
-    List<float> CCC = new List<float> { };
-    List<float> DDD = new List<float> { };
+    List<float> corners = new List<float> { };
+    List<float> centres = new List<float> { };
+    List<float> scales = new List<float> { };
 
     /// <summary>
-    /// BBB, CCC and DDD start with one placeholder at index 0, so the triple for step i sits at
-    /// 3i-2, 3i-1 and 3i.
+    /// corners, centres and scales start with one placeholder at index 0, so the triple for step i
+    /// sits at 3i-2, 3i-1 and 3i.
     /// </summary>
     void Start()
     {
 
 
         //定义其他变量，即盒子位置和大小
-        BBB.Add(5); CCC.Add(5); DDD.Add(5);
+        corners.Add(5); centres.Add(5); scales.Add(5);
 
 
         //路径跨度数据（这一段是固定的，定一次）
@@ -306,10 +306,10 @@ public class roadmaker : MonoBehaviour
             // becomes 13.4.
             AAA[i] = AAA[i] * 1.34f;
             //放大盒子大小
-            BBB.Add(5); BBB.Add(5); BBB.Add(5);
+            corners.Add(5); corners.Add(5); corners.Add(5);
             // These append slots for this step; every placeholder 5 is overwritten below.
-            CCC.Add(5); CCC.Add(5); CCC.Add(5);
-            DDD.Add(5); DDD.Add(5); DDD.Add(5);
+            centres.Add(5); centres.Add(5); centres.Add(5);
+            scales.Add(5); scales.Add(5); scales.Add(5);
 
             //N次复杂拼接的自动计算
 
@@ -318,19 +318,19 @@ public class roadmaker : MonoBehaviour
                 // Step 1 starts from the origin, because the general form would read index -2.
                 if (i == 1)
                 {
-                    BBB[3 * i - 2] = AAA[i]; BBB[3 * i - 1] = 0; BBB[3 * i] = 0;
-                    CCC[3 * i - 2] = BBB[3 * i - 2] / 2; CCC[3 * i - 1] = 0 - gao / 2; CCC[3 * i] = 0;
-                    DDD[3 * i - 2] = AAA[i] + a; DDD[3 * i - 1] = gao; DDD[3 * i] = a;
+                    corners[3 * i - 2] = AAA[i]; corners[3 * i - 1] = 0; corners[3 * i] = 0;
+                    centres[3 * i - 2] = corners[3 * i - 2] / 2; centres[3 * i - 1] = 0 - gao / 2; centres[3 * i] = 0;
+                    scales[3 * i - 2] = AAA[i] + a; scales[3 * i - 1] = gao; scales[3 * i] = a;
                 }
                 else
                 {
-                    // BBB is the corner point after each step, with y always 0. CCC is the box
-                    // centre, midway between the previous corner and the new one, sunk by gao/2 so
-                    // the top sits at y=0. DDD is the scale: length plus a, so that consecutive
-                    // boxes overlap at the corners.
-                    BBB[3 * i - 2] = BBB[3 * i - 5] + AAA[i]; BBB[3 * i - 1] = 0; BBB[3 * i] = BBB[3 * i - 3];
-                    CCC[3 * i - 2] = (BBB[3 * i - 5] + BBB[3 * i - 2]) / 2; CCC[3 * i - 1] = 0 - gao / 2; CCC[3 * i] = (BBB[3 * i] + BBB[3 * i - 3]) / 2;
-                    DDD[3 * i - 2] = AAA[i] + a; DDD[3 * i - 1] = gao; DDD[3 * i] = a;
+                    // corners holds the corner point after each step, with y always 0. centres holds
+                    // the box centre, midway between the previous corner and the new one, sunk by
+                    // gao/2 so the top sits at y=0. scales holds the length plus a, so that
+                    // consecutive boxes overlap at the corners.
+                    corners[3 * i - 2] = corners[3 * i - 5] + AAA[i]; corners[3 * i - 1] = 0; corners[3 * i] = corners[3 * i - 3];
+                    centres[3 * i - 2] = (corners[3 * i - 5] + corners[3 * i - 2]) / 2; centres[3 * i - 1] = 0 - gao / 2; centres[3 * i] = (corners[3 * i] + corners[3 * i - 3]) / 2;
+                    scales[3 * i - 2] = AAA[i] + a; scales[3 * i - 1] = gao; scales[3 * i] = a;
                 }
 
 
@@ -340,14 +340,14 @@ public class roadmaker : MonoBehaviour
                 // For example, with lengths 10 and 12, corner 1 is (13.4,0,0), with centre
                 // (6.7,-gao/2,0) and scale (13.4+a,gao,a). Corner 2 is (13.4,0,16.08), with centre
                 // (13.4,-gao/2,8.04) and scale (a,gao,16.08+a).
-                BBB[3 * i - 2] = BBB[3 * i - 5]; BBB[3 * i - 1] = 0; BBB[3 * i] = BBB[3 * i - 3] + AAA[i];
-                CCC[3 * i - 2] = (BBB[3 * i - 5] + BBB[3 * i - 2]) / 2; CCC[3 * i - 1] = 0 - gao / 2; CCC[3 * i] = (BBB[3 * i] + BBB[3 * i - 3]) / 2;
-                DDD[3 * i - 2] = a; DDD[3 * i - 1] = gao; DDD[3 * i] = AAA[i] + a;
+                corners[3 * i - 2] = corners[3 * i - 5]; corners[3 * i - 1] = 0; corners[3 * i] = corners[3 * i - 3] + AAA[i];
+                centres[3 * i - 2] = (corners[3 * i - 5] + corners[3 * i - 2]) / 2; centres[3 * i - 1] = 0 - gao / 2; centres[3 * i] = (corners[3 * i] + corners[3 * i - 3]) / 2;
+                scales[3 * i - 2] = a; scales[3 * i - 1] = gao; scales[3 * i] = AAA[i] + a;
             }
             // One segment is built per frame, so the whole road takes 259 frames to appear.
-            GameObject.Instantiate(roads, new Vector3(CCC[3 * i - 2], CCC[3 * i - 1], CCC[3 * i]), roads.transform.rotation).transform.localScale = new Vector3(DDD[3 * i - 2], DDD[3 * i - 1], DDD[3 * i]);
+            GameObject.Instantiate(roads, new Vector3(centres[3 * i - 2], centres[3 * i - 1], centres[3 * i]), roads.transform.rotation).transform.localScale = new Vector3(scales[3 * i - 2], scales[3 * i - 1], scales[3 * i]);
             // A ts is placed at each corner, using the road prefab's rotation.
-            GameObject.Instantiate(ts, new Vector3(BBB[3 * i - 2], BBB[3 * i - 1], BBB[3 * i]), roads.transform.rotation);
+            GameObject.Instantiate(ts, new Vector3(corners[3 * i - 2], corners[3 * i - 1], corners[3 * i]), roads.transform.rotation);
         }
     }
 }
