@@ -6,7 +6,6 @@ public class crowns : MonoBehaviour
     dl dls;
     bool eaten;
     bool add1;
-    Vector3 tempgo;
     Vector3 tar;
     public GameObject target2;
     Vector3 tar2;
@@ -20,7 +19,6 @@ public class crowns : MonoBehaviour
     {
         dls = GameObject.Find("dl").GetComponent<dl>();
         cubeI = GameObject.Find("dl");
-        tempgo = this.gameObject.transform.position;
         tar = this.gameObject.transform.position;
         tar2 = target2.transform.position+new Vector3(0,0.2f,0);
 

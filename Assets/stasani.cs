@@ -16,9 +16,8 @@ public class stasani : MonoBehaviour
     void Update()
     {
         // This compares x+z sums within a band of ±2; onc makes it fire only once.
-        Vector3 p = dl.position;
         //判断该状态是否需要激活
-        if (Mathf.Abs(p.x + dl.position.z - gameObject.transform.position.x - gameObject.transform.position.z) < 2 && onc)
+        if (Mathf.Abs(dl.position.x + dl.position.z - gameObject.transform.position.x - gameObject.transform.position.z) < 2 && onc)
         {
             // Subtracting (0,-1,0) places the leaves 1 unit above this object.
             GameObject.Instantiate(leafani, gameObject.transform.position - new Vector3(0, -1, 0), leafani.transform.rotation);
