@@ -48,7 +48,7 @@ public class crowns : MonoBehaviour
             dls.cr ++;
             haloo.SetActive(true);
             add1 = true;
-            this.gameObject.transform.localScale = new Vector3(0,0,0);
+            this.gameObject.transform.localScale = Vector3.zero;
         }
         if(eaten){
             time1 ++;

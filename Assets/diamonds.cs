@@ -41,7 +41,7 @@ public class diamonds : MonoBehaviour
         if(eaten && !add1){
             dls.dia ++;
             add1 = true;
-            this.gameObject.transform.localScale = new Vector3(0,0,0);
+            this.gameObject.transform.localScale = Vector3.zero;
         }
         if(eaten){
             this.gameObject.GetComponent<Light>().enabled = true;
